@@ -7,6 +7,7 @@ public class loadingScript : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
+		Social.localUser.Authenticate ((bool success) => { });
 		StartCoroutine ("loading");
 	}
 	

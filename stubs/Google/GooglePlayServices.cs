@@ -1,0 +1,14 @@
+/*
+ * Stand-in for the Google Play services types that src/Com names. Empty: no job calls them.
+ */
+namespace Com.Google.Android.Gms.Common.Api
+{
+	public class Status { }
+	public class PendingResult<R> { }
+	public class GoogleApiClient { }
+}
+
+namespace Com.Google.Android.Gms.Games.Stats
+{
+	public class Stats_LoadPlayerStatsResultObject { }
+}
