@@ -126,8 +126,15 @@ namespace UnityEngine
 		public Vector2 velocity;
 		public float angularVelocity;
 		public float mass = 1;
+		internal bool moved;
 		public void AddForce (Vector2 force) => velocity += force * (1 / mass * Host.FrameTime);
-		public void MovePosition (Vector2 position) => transform.position = position;
+
+		/// <summary>Sets the position in place of this frame's move by velocity.</summary>
+		public void MovePosition (Vector2 position)
+		{
+			transform.position = position;
+			moved = true;
+		}
 	}
 
 	public class Collider2D : Component

@@ -180,8 +180,10 @@ namespace UnityEngine
 			touches.Clear ();
 			now += 0.02 * Time.timeScale;
 			foreach (GameObject g in Walk (roots, true))
-				if (g.GetComponent<Rigidbody2D> () is Rigidbody2D rb)
-					g.transform.position += (Vector3)(rb.velocity * (FrameTime * Time.timeScale));
+				if (g.GetComponent<Rigidbody2D> () is Rigidbody2D rb) {
+					if (!rb.moved) g.transform.position += (Vector3)(rb.velocity * (FrameTime * Time.timeScale));
+					rb.moved = false;
+				}
 			foreach (Timer t in timers.Where (t => t.due <= now + 1e-6).OrderBy (t => t.due).ToList ()) {
 				if (!timers.Contains (t)) continue;
 				if (!t.owner) { timers.Remove (t); continue; }
