@@ -10,7 +10,8 @@ public class JobTests
 
 	/// <summary>A saved cup: team 9 with its group 9 to 12, at this comStat.</summary>
 	public static (string, object)[] SavedCup (int comStat, string oppos = "10") => new (string, object)[] {
-		("team1", 9), ("team2", 10), ("team3", 11), ("team4", 12), ("comStat", comStat), ("oppos", oppos), ("mode", "com"), ("chosentime", 1)
+		("team1", 9), ("team2", 10), ("team3", 11), ("team4", 12), ("comStat", comStat), ("oppos", oppos), ("mode", "com"), ("chosentime", 1),
+		("team1score", 0), ("team2score", 0), ("team3score", 0), ("team4score", 0)
 	};
 
 	[Fact]
