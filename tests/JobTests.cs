@@ -168,6 +168,10 @@ public class JobTests
 		var s = new Session ("wait 4; click rate", ("playCount", 2));
 		s.Shows ("Application: open market://details?id=com.dallano.HFBUCL2017", "rateBox: active=False");
 		Assert.Equal ("1", s.Pref ("rated"));
+		s = new Session ("wait 4; click rateBoxNotNow", ("playCount", 2));
+		s.Shows ("rateBox: active=False");
+		Assert.Null (s.Pref ("rated"));
+		Assert.Equal ("1", new Session ("wait 4; click AlreadyRated", ("playCount", 2)).Pref ("rated"));
 	}
 
 	[Fact]

@@ -163,7 +163,7 @@ namespace UnityEngine
 		public static void IgnoreLayerCollision (int layer1, int layer2) => ignored.Add ((layer1, layer2));
 
 		public static Collider2D OverlapPoint (Vector2 point) =>
-			Host.FindAll (g => g.activeInHierarchy && g.GetComponent<Collider2D> () is Collider2D c && Inside (c, point))
+			Host.FindAll (g => g.GetComponent<Collider2D> () is Collider2D c && Inside (c, point))
 				.Select (g => g.GetComponent<Collider2D> ()).FirstOrDefault ();
 
 		static bool Inside (Collider2D c, Vector2 p)

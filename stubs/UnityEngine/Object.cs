@@ -5,6 +5,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -15,12 +16,12 @@ namespace UnityEngine
 
 		public static implicit operator bool (Object o) => o is not null && !o.destroyed;
 
-		public static void Destroy (Object o)
+		public static void Destroy (GameObject o)
 		{
-			if (o) Host.Destroy ((o as Component)?.gameObject ?? (GameObject)o);
+			if (o) Host.Destroy (o);
 		}
 
-		public static T Instantiate<T> (T original) where T : Object => (T)(Object)Host.Instantiate ((GameObject)(Object)original);
+		public static GameObject Instantiate (GameObject original) => Host.Instantiate (original);
 
 		public override string ToString () => name;
 	}
@@ -39,7 +40,6 @@ namespace UnityEngine
 			components.Add (transform);
 		}
 
-		public GameObject gameObject => this;
 		public bool activeInHierarchy => activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 
 		public void SetActive (bool value)
@@ -71,7 +71,7 @@ namespace UnityEngine
 
 		public bool CompareTag (string t) => tag == t;
 
-		public static GameObject Find (string name) => Host.FindAll (g => g.name == name).Find (g => true);
+		public static GameObject Find (string name) => Host.FindAll (g => g.name == name).FirstOrDefault ();
 
 		public static GameObject[] FindGameObjectsWithTag (string t) => Host.FindAll (g => g.tag == t).ToArray ();
 	}
@@ -82,7 +82,6 @@ namespace UnityEngine
 		internal bool awoken, started;
 		public Transform transform => gameObject.transform;
 		public override string name { get => gameObject.name; set => gameObject.name = value; }
-		public string tag => gameObject.tag;
 		public T GetComponent<T> () where T : class => gameObject.GetComponent<T> ();
 		public Component GetComponent (Type type) => gameObject.GetComponent (type);
 		public bool CompareTag (string t) => gameObject.CompareTag (t);
@@ -113,9 +112,7 @@ namespace UnityEngine
 		public Transform Find (string childName) => children.Find (c => c.name == childName);
 	}
 
-	public class Behaviour : Component { }
-
-	public class MonoBehaviour : Behaviour
+	public class MonoBehaviour : Component
 	{
 		public static void print (object message) => Debug.Log (message);
 
