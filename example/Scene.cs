@@ -84,10 +84,7 @@ static class Scene
 			Add<ParticleSystem> (p);
 			return Add<particlesObject> (p);
 		}).ToArray ();
-		GameObject overlay = Make ("overlay", ui);
-		Add<Animator> (overlay);
-		Add<SpriteRenderer> (overlay);
-		Add<Overlay> (overlay);
+		Add<SpriteRenderer> (Panel<Overlay> ("overlay", ui).gameObject);
 		OverlayUI overlayUI = Panel<OverlayUI> ("overlayUI", ui);
 		Toast toast = Add<Toast> (Make ("toast", ui));
 		Add<Text> (toast.gameObject);
