@@ -14,7 +14,7 @@ namespace FyberPlugin
 
 	public class Settings { }
 
-	public class AdResult { public AdFormat AdFormat; }
+	public class AdResult { }
 
 	public class RequestError
 	{
@@ -24,7 +24,7 @@ namespace FyberPlugin
 
 	public class VirtualCurrencyResponse { public double DeltaOfCoins; }
 
-	public class VirtualCurrencyErrorResponse { public string Error; }
+	public class VirtualCurrencyErrorResponse { }
 
 	public class Fyber
 	{
@@ -72,7 +72,7 @@ namespace FyberPlugin
 		internal static void Finished (AdFormat format)
 		{
 			if (format != AdFormat.INTERSTITIAL) ledger += Reward;
-			Later (() => AdFinished?.Invoke (new AdResult { AdFormat = format }));
+			Later (() => AdFinished?.Invoke (new AdResult ()));
 		}
 
 		internal static void Currency ()
