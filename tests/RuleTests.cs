@@ -46,8 +46,8 @@ public class RuleTests
 	public void LoadGame_DoesNothingWithoutASavedCup ()
 	{
 		var s = new Session ("wait 4; click competitionBtn; click loadgameBtn", ("comStat", 0));
-		Assert.DoesNotContain ("comTable: show=True", s.Lines);
-		Assert.DoesNotContain ("Round: show=True", s.Lines);
+		s.Shows ("comPanel: show=True");
+		Assert.DoesNotContain ("comPanel: show=False", s.Lines);
 	}
 
 	[Fact]
