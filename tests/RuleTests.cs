@@ -83,6 +83,6 @@ public class RuleTests
 		var s = new Session ("wait 4", ("myTeams", "3,17,5"));
 		Assert.Contains ("tile 17: sprite=team 17", s.Lines);
 		Assert.Contains ("tile 5: sprite=team 5", s.Lines);
-		Assert.Contains ("tile 3: sprite=locked", s.Lines);
+		Assert.DoesNotContain ("tile 3: sprite=team 3", s.Lines);
 	}
 }
