@@ -1,8 +1,8 @@
 /*
  * Gives free banknotes through Fyber rewarded videos or an offer wall. The SDK events are wired up
- * in Awake. A video request shows a spinner and arms a 13-second timeout, and whichever callback
- * answers first cancels it. A finished ad triggers a currency request, and any positive reward is
- * added to the saved bills.
+ * in Awake and released in OnDestroy. A video request shows a spinner and arms a 13-second
+ * timeout, and whichever callback answers first cancels it. A finished ad triggers a currency
+ * request, and any positive reward is added to the saved bills.
  */
 using UnityEngine;
 using FyberPlugin;
@@ -35,6 +35,15 @@ public class FreeCredits : MonoBehaviour {
 		FyberCallback.VirtualCurrencyError += OnCurrencyErrorResponse;
 		InstallReporter.Create(appid).Report();
 
+	}
+
+	void OnDestroy(){
+		FyberCallback.AdAvailable -= OnAdAvailable;
+		FyberCallback.AdFinished -= OnAdFinished;
+		FyberCallback.AdNotAvailable -= OnAdNotAvailable;
+		FyberCallback.RequestFail -= OnRequestFail;
+		FyberCallback.VirtualCurrencySuccess -= OnCurrencyResponse;
+		FyberCallback.VirtualCurrencyError -= OnCurrencyErrorResponse;
 	}
 
 	public void OnAdAvailable(Ad ad)

@@ -5,6 +5,7 @@ public class ball : MonoBehaviour {
 
 	public static Vector2 ballPos;
 	public static bool goal,mine;
+	private bool resetting;
 
 	private float enemyShootPower, playerShootPower;
 
@@ -81,7 +82,7 @@ public class ball : MonoBehaviour {
 	void Update () {
 		
 		ballPos = transform.position;
-		if (goal) {
+		if (goal && !resetting) {
 			StartCoroutine (resetPos ());
 		}
 	}
@@ -99,6 +100,7 @@ public class ball : MonoBehaviour {
 
 	IEnumerator resetPos()
 	{
+		resetting = true;
 		rb.velocity = Vector2.zero;
 		rb.angularVelocity = 0;
 		// Kickoff x is -2 when mine is true and 2 when false, plus the offset r chosen at the
@@ -109,6 +111,7 @@ public class ball : MonoBehaviour {
 		time.wait = false;
 		// The int Range excludes 8, so r steps by 0.1 from -0.7 to 0.7.
 		r = (float)UnityEngine.Random.Range (-7, 8) / 10;
+		resetting = false;
 	}
 
 	bool existsIn(int[] a,int v)

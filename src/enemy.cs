@@ -15,6 +15,7 @@ public class enemy : MonoBehaviour
 	private float direction;
 	private float jumpHeight;
 	private bool jumped;
+	private bool resetting;
 	public static int score;
 	public static bool goal;
 	Rigidbody2D rb;
@@ -72,7 +73,7 @@ public class enemy : MonoBehaviour
 	void Update ()
 	{
 		if (goal){
-		StartCoroutine (resetPos ());
+		if (!resetting) StartCoroutine (resetPos ());
 		}
 		else {
 		xdif = ball.ballPos.x - transform.position.x;
@@ -114,9 +115,11 @@ public class enemy : MonoBehaviour
 
 	IEnumerator resetPos ()
 	{
+		resetting = true;
 		rb.MovePosition (new Vector2 (4f, -1.9f));
 		sound.Play ();
 		yield return new WaitForSeconds (2);
 		goal = false;
+		resetting = false;
 	}
 }

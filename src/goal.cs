@@ -12,7 +12,7 @@ public class goal : MonoBehaviour
 {
 
 	public static bool gooal;
-	bool touching;
+	bool touching, animating;
 	public GameObject player;
 	playerControl go;
 	shoot foot;
@@ -31,7 +31,7 @@ public class goal : MonoBehaviour
 	// Update is called once per frame
 	void Update ()
 	{
-		if (gooal) {
+		if (gooal && !animating) {
 			StartCoroutine (goalAnim ());
 		}
 		for (int i = 0; i < Input.touchCount; i++) {
@@ -75,6 +75,7 @@ public class goal : MonoBehaviour
 
 	IEnumerator goalAnim ()
 	{
+		animating = true;
 		time.wait = true;
 		rend.enabled = true;
 		yield return new WaitForSeconds (2);
@@ -83,6 +84,7 @@ public class goal : MonoBehaviour
 		ball.goal = true;
 		gooal = false;
 		rend.enabled = false;
+		animating = false;
 
 	}
 

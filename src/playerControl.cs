@@ -19,6 +19,7 @@ public class playerControl : MonoBehaviour
 	public head playerHead;
 	bool falling;
 	bool canHead;
+	bool resetting;
 
 	Rigidbody2D rb;
 	public GameObject btn;
@@ -59,7 +60,7 @@ public class playerControl : MonoBehaviour
 	// Update is called once per frame
 	void Update ()
 	{
-		if (goal) {
+		if (goal && !resetting) {
 			StartCoroutine (resetPos ());
 		}
 		if (transform.localPosition.y > -1.5f && !falling) {
@@ -117,8 +118,10 @@ public class playerControl : MonoBehaviour
 
 	IEnumerator resetPos ()
 	{
+		resetting = true;
 		rb.MovePosition (new Vector2 (-4f, -2f));
 		yield return new WaitForSeconds (2);
 		goal = false;
+		resetting = false;
 	}
 }

@@ -74,11 +74,14 @@ public class JobTests
 	public void Goals_ScoreAndReturnToKickoff ()
 	{
 		var s = new Session (Friendly + "; wait 2; click startCountDown; hit ball Rgoal; wait 1.9; show ball; wait 0.2; show enemy; show ball; show player; " +
-			"wait 3; hit ball Lgoal", Owned);
+			"wait 3; hit ball Lgoal; wait 3; hit ball Rgoal; wait 1.5; show ball", Owned);
 		s.Shows ("scoreText: text=1-0", "goal: visible=True", "ball: position=(-2, 0) velocity=(0, 0) active=True",
-			"enemy: position=(4, -1.9) velocity=(-2, 0) active=True", "ball: position=(2, 0) velocity=(0, 0) active=True",
+			"enemy: position=(3.76, -1.9) velocity=(-2, 0) active=True", "ball: position=(2, 0) velocity=(0, 0) active=True",
 			"player: position=(-4, -2) velocity=(0, 0) active=True", "scoreText: text=1-1");
-		Assert.Equal (2, s.Lines.Count (l => l.StartsWith ("goal sound ") && l.EndsWith (": sound played")));
+		Assert.Equal (3, s.Lines.Count (l => l.StartsWith ("goal sound ") && l.EndsWith (": sound played")));
+		Assert.Equal (2, s.Lines.Count (l => l == "enemy: sound kickoff"));
+		// A goal during the last goal's kickoff keeps its banner shown.
+		Assert.DoesNotContain ("goal: visible=False", s.Lines.SkipWhile (l => l != "scoreText: text=2-1").TakeWhile (l => !l.StartsWith ("ball: ")));
 	}
 
 	[Fact]

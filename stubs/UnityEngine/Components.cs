@@ -83,10 +83,10 @@ namespace UnityEngine
 		double end = -1;
 		public bool isPlaying => loop ? end >= 0 : Host.now < end;
 
-		/// <summary>Printed when it starts; a Play while the clip still sounds restarts it unheard.</summary>
+		/// <summary>Printed each time it starts; a Play while the clip still sounds starts it again.</summary>
 		public void Play ()
 		{
-			if (!isPlaying) Host.Say (this, "sound " + clip?.name);
+			Host.Say (this, "sound " + clip?.name);
 			end = Host.now + (clip?.length ?? 0);
 		}
 
