@@ -46,18 +46,18 @@ public class enemy : MonoBehaviour
       extra = 1f;
 
     // A class outside 1–4 leaves speed and jumpHeight at zero.
-    int rate = PlayerPrefs.GetInt ("enemyClass");
+    int enemyClass = PlayerPrefs.GetInt ("enemyClass");
 
-		if (1 == rate) {
+		if (1 == enemyClass) {
 			speed = 3.5f + extra;
 			jumpHeight = 250f + extra * 100;
-		} else if (2 == rate) {
+		} else if (2 == enemyClass) {
 			speed = 3f + extra;
 			jumpHeight = 200f + extra * 100;
-		} else if (3 == rate) {
+		} else if (3 == enemyClass) {
 			speed = 2.5f + extra;
 			jumpHeight = 150f + extra * 100;
-		} else if (4 == rate) {
+		} else if (4 == enemyClass) {
 			speed = 2f + extra;
 			jumpHeight = 100f + extra * 100;	
 		}

@@ -35,18 +35,18 @@ public class playerControl : MonoBehaviour
 		sr = btn.GetComponent<SpriteRenderer> ();
 
 		// A class outside 1–4 leaves speed and jumpForce at zero.
-		int rate = PlayerPrefs.GetInt ("playerClass");
+		int playerClass = PlayerPrefs.GetInt ("playerClass");
 
-		if (1 == rate) {
+		if (1 == playerClass) {
 			jumpForce = 4.3f;
 			speed = 4.3f;
-		} else if (2 == rate) {
+		} else if (2 == playerClass) {
 			jumpForce = 4.0f;
 			speed = 4f;
-		} else if (3 == rate) {
+		} else if (3 == playerClass) {
 			jumpForce = 3.7f;
 			speed = 3.7f;
-		} else if (4 == rate) {
+		} else if (4 == playerClass) {
 			jumpForce = 3.5f;
 			speed = 3.5f;	
 		}

@@ -39,27 +39,27 @@ public class time : MonoBehaviour
 		GLOBAL.opponentScore = 0;
 
 		timeUp = false;
-		int rat = PlayerPrefs.GetInt ("ratio");
-		if (rat == 1)
+		int ratio = PlayerPrefs.GetInt ("ratio");
+		if (ratio == 1)
 			transform.localPosition = new Vector3 (1.76f, 1.035f, 0f);
-		if (rat == 2)
+		if (ratio == 2)
 			transform.localPosition = new Vector3 (1.76f, 1.07f, 0f);
-		if (rat == 3)
+		if (ratio == 3)
 			transform.localPosition = new Vector3 (1.76f, 1.13f, 0f);
 
 		resPanel = GameObject.Find ("resultPanel");
 
-		int tmInt = PlayerPrefs.GetInt ("chosentime");
-		if (tmInt == 1) {
+		int chosenTime = PlayerPrefs.GetInt ("chosentime");
+		if (chosenTime == 1) {
 			min = 0;
 			sec = 40;
-		} else if (tmInt == 2) {
+		} else if (chosenTime == 2) {
 			min = 1;
 			sec = 0;
-		} else if (tmInt == 3) {
+		} else if (chosenTime == 3) {
 			min = 1;
 			sec = 30;
-		} else if (tmInt == 4) {
+		} else if (chosenTime == 4) {
 			min = 2;
 			sec = 0;
 		}
