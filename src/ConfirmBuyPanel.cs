@@ -34,8 +34,7 @@ public class ConfirmBuyPanel : MonoBehaviour {
 		Debug.Log ("confirm buy clicked !");
 		// showPanel must have run first, because team and cost are only set there.
 		team.unlockTeam ();
-		int actual = PlayerPrefs.GetInt("bills");
-		PlayerPrefs.SetInt("bills", actual-cost);
+		PlayerPrefs.SetInt("bills", PlayerPrefs.GetInt("bills")-cost);
 		uiScript.updateTxt ();
 		uiScript.animateBills (-cost,0);
 		overlayUI.hide ();

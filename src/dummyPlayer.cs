@@ -54,8 +54,7 @@ public class dummyPlayer : MonoBehaviour
         {
             for (int i = 0; i < Input.touchCount; i++)
             {
-                Vector2 p = Camera.main.ScreenToWorldPoint(Input.GetTouch(i).position);
-                Vector2 pos = new Vector2(p.x, p.y);
+                Vector2 pos = Camera.main.ScreenToWorldPoint(Input.GetTouch(i).position);
 
                 Collider2D overlapped = Physics2D.OverlapPoint(pos);
                 // Only a held, unmoving touch steers. Any such touch that is not on "s" releases

@@ -35,7 +35,7 @@ public class teamSelect : MonoBehaviour
 		sr.sprite = lockSprite;
 		// The second space-separated word of the parent's name must parse as an integer, so "Team
 		// 12" gives 12; otherwise Split or int.Parse throws.
-		string displayName = transform.parent.name.ToString ().Split (' ') [1];
+		string displayName = transform.parent.name.Split (' ') [1];
 		teamNum = int.Parse (displayName);
 		string[] nums = PlayerPrefs.GetString ("myTeams").Split (',');
 		// Index 0 is skipped because unlockTeam puts a comma before every number it appends.
@@ -143,8 +143,7 @@ public class teamSelect : MonoBehaviour
 					PlayerPrefs.SetInt ("team4", arr [2]);
 					
 					// The cup table is refreshed before comTable.show displays it.
-					comTable ct = table.GetComponent<comTable> ();
-					ct.refrech ();		
+					table.GetComponent<comTable> ().refrech ();
 					comTable.pass = false;
 					groups.show = false;
 					Overlay.show = false;

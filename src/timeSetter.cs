@@ -14,7 +14,7 @@ public class timeSetter : MonoBehaviour
 	void Start ()
 	{
 		sr = GetComponent<SpriteRenderer> ();
-		sr.color = new Color (0, 0, 0);
+		sr.color = Color.black;
 		if (!PlayerPrefs.HasKey ("chosentime"))
 			PlayerPrefs.SetInt ("chosentime", 1);
 	}
