@@ -12,7 +12,7 @@ public class FreeCreditsBtn : MonoBehaviour {
 	public SpriteRenderer d, u;
 	public FreeCredits freeCreditsPanel;
 
-	private int t = 30;
+	private int secondsLeft = 30;
 
 	bool active = false;
 
@@ -22,14 +22,14 @@ public class FreeCreditsBtn : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// nums must hold sprites for 0 to 9. The first tick makes t 29, which shows nums[2] and
-	/// nums[9]. The tick after "00" swaps in the button sprite.
+	/// nums must hold sprites for 0 to 9. The first tick makes secondsLeft 29, which shows nums[2]
+	/// and nums[9]. The tick after "00" swaps in the button sprite.
 	/// </summary>
 	void countDown(){
-		if (t > 0) {
-			t--;
-			d.sprite = nums [t/10];
-			u.sprite = nums [t%10];
+		if (secondsLeft > 0) {
+			secondsLeft--;
+			d.sprite = nums [secondsLeft/10];
+			u.sprite = nums [secondsLeft%10];
 		} else {
 			CancelInvoke ("countDown");
 			GetComponent<SpriteRenderer> ().sprite = btnSprite;

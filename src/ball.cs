@@ -13,7 +13,7 @@ public class ball : MonoBehaviour {
 
 	private Rigidbody2D rb;
 
-	private float r;
+	private float kickoffOffset;
 
 	void Start () {
 		//initialize the team 
@@ -23,7 +23,7 @@ public class ball : MonoBehaviour {
 	 class2 = new int[]{ 1,2 ,10 ,15,17,26};
 	 class3 = new int[]{ 3,8, 7, 11, 14,18,19, 23 ,24,27,29 ,30,31,32};
 	 class4 = new int[]{4,6,5,12,13,20,22,21,28};
-		r = 0f;
+		kickoffOffset = 0f;
 		mine = true;
 		rb = GetComponent<Rigidbody2D>();
 		int enemyClass = 3;
@@ -103,14 +103,14 @@ public class ball : MonoBehaviour {
 		resetting = true;
 		rb.velocity = Vector2.zero;
 		rb.angularVelocity = 0;
-		// Kickoff x is -2 when mine is true and 2 when false, plus the offset r chosen at the
+		// Kickoff x is -2 when mine is true and 2 when false, plus the kickoffOffset chosen at the
 		// previous reset.
-		transform.position = mine ? new Vector3 (-2f + r, 0, -1.1f) : new Vector3 (2f + r, 0, -1.1f);
+		transform.position = mine ? new Vector3 (-2f + kickoffOffset, 0, -1.1f) : new Vector3 (2f + kickoffOffset, 0, -1.1f);
 		yield return new WaitForSeconds (2.0f);
 		goal = false;
 		time.wait = false;
-		// The int Range excludes 8, so r steps by 0.1 from -0.7 to 0.7.
-		r = (float)UnityEngine.Random.Range (-7, 8) / 10;
+		// The int Range excludes 8, so kickoffOffset steps by 0.1 from -0.7 to 0.7.
+		kickoffOffset = (float)UnityEngine.Random.Range (-7, 8) / 10;
 		resetting = false;
 	}
 

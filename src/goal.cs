@@ -14,7 +14,7 @@ public class goal : MonoBehaviour
 	public static bool gooal;
 	bool touching, animating;
 	public GameObject player;
-	playerControl go;
+	playerControl control;
 	shoot foot;
 
 	Renderer rend;
@@ -24,7 +24,7 @@ public class goal : MonoBehaviour
 		rend = GetComponent<Renderer> ();
 		rend.enabled = false;
 		gooal = false;
-		go = player.GetComponent<playerControl> ();
+		control = player.GetComponent<playerControl> ();
 		foot = player.transform.Find ("bootContainer1").GetComponent<shoot> ();
 	}
 	
@@ -47,13 +47,13 @@ public class goal : MonoBehaviour
 				} else
 					foot.unshootball ();
 				if (hit.transform.gameObject.CompareTag ("l")) {
-					go.onLeftArrow ();
+					control.onLeftArrow ();
 				}
 				if (hit.transform.gameObject.CompareTag ("r")) {
-					go.onRightArrow ();
+					control.onRightArrow ();
 				}
 				if (hit.transform.gameObject.CompareTag ("u")) {
-					go.onUpArrow ();
+					control.onUpArrow ();
 				}
 			}
 			if (Input.GetTouch (i).phase == TouchPhase.Ended) {
@@ -62,12 +62,12 @@ public class goal : MonoBehaviour
 						foot.unshootball ();
 					}
 					if (hit.transform.gameObject.CompareTag ("u")) {
-						go.onJumpBtnUp ();
+						control.onJumpBtnUp ();
 					}
 				}
 				// Lifting a finger off either arrow stops horizontal movement.
 				if (hit && (hit.transform.gameObject.CompareTag ("r") || hit.transform.gameObject.CompareTag ("l"))) {
-					go.onMoveBtnUp ();
+					control.onMoveBtnUp ();
 				}
 			}
 		}

@@ -87,16 +87,16 @@ public class resultPanel : MonoBehaviour {
 
 					// Integer Range excludes 3, giving 0, 1 or 2. These mean a draw (+1 each),
 					// opps[0] winning or opps[1] winning.
-					int s = Random.Range (0, 3);
+					int outcome = Random.Range (0, 3);
 					//0 tie
-					if (s==0) {
+					if (outcome==0) {
 						PlayerPrefs.SetInt ("team" + opps [0] + "score", PlayerPrefs.GetInt ("team" + opps[0] + "score") + 1);
 						PlayerPrefs.SetInt ("team" + opps [1] + "score", PlayerPrefs.GetInt ("team" + opps[1] + "score") + 1);
 					}
 					//win - opps 100% lost
-					if (s==1) PlayerPrefs.SetInt ("team" + opps [0] + "score", PlayerPrefs.GetInt ("team" + opps[0] + "score") + 3);
+					if (outcome==1) PlayerPrefs.SetInt ("team" + opps [0] + "score", PlayerPrefs.GetInt ("team" + opps[0] + "score") + 3);
 					//lose - opps 50% won either
-					if (s==2) PlayerPrefs.SetInt ("team" + opps [1] + "score", PlayerPrefs.GetInt ("team" + opps[1] + "score") + 3);
+					if (outcome==2) PlayerPrefs.SetInt ("team" + opps [1] + "score", PlayerPrefs.GetInt ("team" + opps[1] + "score") + 3);
 				}
 
                 // No interstitial after the comStat 8 match.
